@@ -1,0 +1,20 @@
+namespace Zalbevan.Service.ZalbevanServiceTool
+{
+    using System;
+    using System.Linq;
+    using AppKit;
+    using Foundation;
+
+    [Register("ZalbevanServiceToolAppDelegate")]
+    public class AppDelegate : NSApplicationDelegate
+    {
+        /// <summary>
+        /// Quits after one batch, so later opens start a new process.
+        /// </summary>
+        public override void OpenUrls(NSApplication application, NSUrl[] urls)
+        {
+            ActionHandler.HandleUris(urls.Select(a => new Uri(a.ToString())).ToArray());
+            NSApplication.SharedApplication.Terminate(this);
+        }
+    }
+}
