@@ -8,7 +8,7 @@ namespace Zalbevan.Service.ZalbevanServiceTool
     /// Maps a file extension to the action passed to the service, or forwards service links
     /// unchanged.
     /// </summary>
-    public static class ActionHandler
+    public static partial class ActionHandler
     {
         /// <summary>
         /// Default comparer is ordinal and case-sensitive, so ".LUA" is unsupported. Four

@@ -13,6 +13,8 @@ namespace Zalbevan.Service.ZalbevanServiceTool
         /// </summary>
         public override void OpenUrls(NSApplication application, NSUrl[] urls)
         {
+            // Converts each URL through its string form. A string that Uri cannot parse throws here,
+            // before any URL is handled.
             ActionHandler.HandleUris(urls.Select(a => new Uri(a.ToString())).ToArray());
             NSApplication.SharedApplication.Terminate(this);
         }

@@ -1,0 +1,8 @@
+namespace Zalbevan;
+
+using System;
+
+public static class StringExtensions
+{
+    public static Boolean IsNullOrEmpty(this String value) => String.IsNullOrEmpty(value);
+}
