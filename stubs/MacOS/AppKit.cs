@@ -26,11 +26,20 @@ public class NSApplication : NSObject
     }
 
     /// <summary>
-    /// Runs the main queue's blocks at their times until Terminate is called or none is left.
+    /// Delivers the launch's open request first, as Cocoa does while it finishes launching: redirected
+    /// standard input holds its URLs, one a line. Then runs the main queue's blocks at their times until
+    /// Terminate is called or none is left.
     /// </summary>
     public static void Main(String[] args)
     {
         var application = SharedApplication;
+        if (Console.IsInputRedirected)
+        {
+            var urls = Console.In.ReadToEnd().Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+            if (urls.Length > 0)
+                application.Delegate.OpenUrls(application, Array.ConvertAll(urls, url => new NSUrl(url)));
+        }
+
         while (!application._terminated && DispatchQueue.MainQueue.TakeNext() is { } block)
         {
             var wait = block.Time - DateTime.UtcNow;

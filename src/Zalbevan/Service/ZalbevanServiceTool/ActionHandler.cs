@@ -67,7 +67,9 @@ namespace Zalbevan.Service.ZalbevanServiceTool
                         continue;
                     }
 
-                    if (!SupportedExtensions.TryGetValue(fileExtension, out var actionType))
+                    // The keys of _allowedExtensions have no leading dot.
+                    if (!SupportedExtensions.TryGetValue(fileExtension, out var actionType)
+                        && !_allowedExtensions.TryGetValue(fileExtension[1..], out actionType))
                     {
                         Tracer.Warning($"The provided URI ({fileExtension}) contains an unsupported extension");
                         continue;
