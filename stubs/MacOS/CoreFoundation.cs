@@ -3,6 +3,7 @@ namespace CoreFoundation;
 
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 public class DispatchTime
 {
@@ -36,10 +37,7 @@ public class DispatchQueue
     {
         if (_blocks.Count == 0)
             return null;
-        var next = _blocks[0];
-        foreach (var block in _blocks)
-            if (block.Time < next.Time)
-                next = block;
+        var next = _blocks.MinBy(block => block.Time);
         _blocks.Remove(next);
         return next;
     }
