@@ -19,7 +19,7 @@ internal static class ProgramEntry
             // Queued before the run loop starts; it terminates the app whether or not URLs
             // arrived.
             DispatchQueue.MainQueue.DispatchAfter(
-                new DispatchTime(DispatchTime.Now, 1000),
+                new DispatchTime(DispatchTime.Now, 1000000000),
                 () =>
                 {
                     Tracer.Trace("Application was inactive for over a second, terminating");
