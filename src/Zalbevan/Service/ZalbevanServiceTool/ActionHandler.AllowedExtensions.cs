@@ -2,7 +2,6 @@ namespace Zalbevan.Service.ZalbevanServiceTool;
 
 using System;
 using System.Collections.Generic;
-using System.IO;
 
 public static partial class ActionHandler
 {
