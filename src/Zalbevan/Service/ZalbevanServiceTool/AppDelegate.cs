@@ -15,7 +15,7 @@ namespace Zalbevan.Service.ZalbevanServiceTool
         {
             // Converts each URL through its string form. A string that Uri cannot parse throws here,
             // before any URL is handled.
-            ActionHandler.HandleUris(urls.Select(a => new Uri(a.ToString())).ToArray());
+            ActionHandler.HandleUris(urls.Select(url => new Uri(url.ToString())).ToArray());
             NSApplication.SharedApplication.Terminate(this);
         }
     }
